@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+using Plux;
+
+[SlotDefinition("MenuButton.Extension")]
+public interface IMenuButtonExtension
+{
+    event MenuButtonEventHandler ToolStripItemChanged;
+
+    ToolStripItem[] ToolStripItems { get; }
+}

@@ -1,0 +1,1 @@
+public delegate void MenuButtonEventHandler(object sender, ToolStripItemEventArgs args);

@@ -1,0 +1,8 @@
+namespace Plux
+{
+    [SlotDefinition("Plux.Document")]
+    public interface IDocument
+    {
+        event DocumentChangedEventHandler Changed;
+    }
+}
