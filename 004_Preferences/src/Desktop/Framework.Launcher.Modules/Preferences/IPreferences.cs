@@ -1,5 +1,15 @@
+using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Plux;
+
+[SlotDefinition("Plux.Preferences")]
+public interface IPreferences : IEnumerable<KeyValuePair<string, object>> {
+	object this[string key] { get; set; }
+	bool Remove(string key);
+	void Clear();
+	Exception LastError { get; }
+}
 
 [SlotDefinition("Persistor")]
 public interface IPersistor {

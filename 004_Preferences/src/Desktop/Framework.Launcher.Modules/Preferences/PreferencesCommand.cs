@@ -42,6 +42,8 @@ namespace Plux.Framework {
 				case "list": return List();
 				case "remove": return Remove(command);
 				case "reset": return Clear();
+				case "save": return Save(command);
+				case "restore": return Restore(command);
 			}
 
 			return string.Empty;
