@@ -48,6 +48,7 @@ public partial class MenuButton : Form, IStartup
 		AllowTransparency = true;
 		TransparencyKey = SystemColors.Control;
 
+		StartPosition = FormStartPosition.Manual;
 		Left = Screen.GetWorkingArea(this).Left + 50;
 		Top = Screen.GetWorkingArea(this).Height - 150;
 		LostFocus += MenuButton_LostFocus;
