@@ -71,7 +71,8 @@ namespace Plux
                 extension.Call(extension.Attribute.OnReleased, new ExtensionEventArgs(extension));
                 Repository.ExtensionInfos.Remove(extension);
             }
-            Application.Exit();
+            if (Application.MessageLoop)
+                Application.Exit();
         }
 
         internal static ExtensionInfo Create(Type type)
