@@ -123,6 +123,7 @@ public class MenuButtonTests : IDisposable
         Assert.IsType<ToolStripSeparator>(menu.Items[7]);
         Assert.IsType<ToolStripSeparator>(menu.Items[9]);
 
+        Assert.Null(Runtime.Repository.ExtensionInfos["HelpAction"]);
         Assert.Equal("Help", MessageOf(menu.Items[10])[0]);
         Assert.Equal(new[] { Runtime.VersionInfo(), "Plux.NET" }, MessageOf(menu.Items[11]));
         Assert.NotNull(Runtime.Repository.ExtensionInfos["HelpAction"]);

@@ -43,7 +43,7 @@ namespace Plux
                     foreach (PlugAttribute plug in Attributes<PlugAttribute>(type))
                         PlugTypes.Add(new PlugTypeInfo(type, plug.Name));
             mainThread = new Control();
-            mainThread.Handle.ToString();
+            mainThread.CreateControl();
             ExtensionInfo root = Create(typeof(Root));
             root.OpenSlots();
             foreach (PlugInfo plug in root.SlotInfos["Startup"].Plugged.ToArray())
