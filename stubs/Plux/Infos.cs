@@ -1,5 +1,5 @@
 // Stand-in for the Plux.NET runtime: the repository's infos of extensions, slots and plugs, and how slots open,
-// register, plug and unplug (shared/PLUX.md, "Composition").
+// register, plug and unplug.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
 // Stand-in for the Plux.NET runtime: the runtime, its repository and the launcher (Plux.exe), which composes the
-// extensions found in the assemblies of its folder (shared/PLUX.md).
+// extensions found in the assemblies of its folder.
 using System;
 using System.Collections.Generic;
 using System.IO;
