@@ -23,16 +23,17 @@ namespace Plux.Framework
         // Finds the repository elements of the kind named by command[pos] with the name command[pos + 1].
         public static RepositoryElement[] Find(string[] command, int pos, out string errorMessage)
         {
-            errorMessage = null;
+            ExtensionInfo[] found = new ExtensionInfo[0];
             if (command.Length < pos + 2)
                 errorMessage = "Too few arguments.";
             else if (command[pos] != "ExtensionInfo")
                 errorMessage = "Unknown kind of repository element: " + command[pos];
-            else if (Runtime.Repository.ExtensionInfos[command[pos + 1]] == null)
-                errorMessage = "Extension " + command[pos + 1] + " not found";
             else
-                return Runtime.Repository.ExtensionInfos.Find(command[pos + 1]);
-            return new RepositoryElement[0];
+            {
+                found = Runtime.Repository.ExtensionInfos.Find(command[pos + 1]);
+                errorMessage = found.Length > 0 ? null : "Extension " + command[pos + 1] + " not found";
+            }
+            return found;
         }
     }
 
