@@ -75,9 +75,15 @@ namespace Plux
                 Application.Exit();
         }
 
+        // The extension of that type, or null while it is not created.
+        internal static ExtensionInfo Created(Type type)
+        {
+            return Repository.ExtensionInfos.Find(e => e.Type == type);
+        }
+
         internal static ExtensionInfo Create(Type type)
         {
-            ExtensionInfo extension = Repository.ExtensionInfos.Find(e => e.Type == type);
+            ExtensionInfo extension = Created(type);
             if (extension != null)
                 return extension;
             extension = new ExtensionInfo(type);

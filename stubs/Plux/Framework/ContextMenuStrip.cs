@@ -24,7 +24,7 @@ namespace Plux.Framework
             {
                 foreach (ActionItem action in actions)
                 {
-                    ExtensionInfo created = Runtime.Repository.ExtensionInfos.Find(e => e.Type == action.PlugType.Type);
+                    ExtensionInfo created = Runtime.Created(action.PlugType.Type);
                     if (created != null)
                         action.Item.Enabled = ((IAction)created.Object).IsEnabled(this, new ActionEventArgs());
                 }
