@@ -53,12 +53,15 @@ public class PreferencesTests
         IPreferences preferences = Start();
         preferences["size"] = 3;
         preferences["names"] = new object[] { "a", 1 };
+        preferences["counts"] = new int[] { 1, 2 };
+        preferences["none"] = null;
         Runtime.Shutdown();
 
-        string list = "1:key=size, value=3\n2:key=names, value={\"a\",1}\n";
-        Assert.Equal(list + list + "Preferences removed\nPreference not found\n",
-            Program.Run(home, "preferences", "preferences list", "preferences remove size", "preferences remove size"));
-        Assert.Equal("1:key=names, value={\"a\",1}\nAll preferences cleared\n", Program.Run(home, "preferences", "preferences reset"));
+        string rest = "key=names, value={\"a\",1}\n3:key=counts, value={1,2}\n4:key=none, value=\n";
+        string list = "1:key=size, value=3\n2:" + rest;
+        Assert.Equal(list + list + "Preferences removed\nPreference not found\nPreference not found\n",
+            Program.Run(home, "preferences", "preferences list", "preferences remove size", "preferences remove size", "preferences remove"));
+        Assert.Equal("1:" + rest.Replace("\n3:", "\n2:").Replace("\n4:", "\n3:") + "All preferences cleared\n", Program.Run(home, "preferences", "preferences reset"));
         Assert.Equal("Preferences are empty\n", Program.Run(home, "preferences"));
     }
 
@@ -72,6 +75,14 @@ public class PreferencesTests
 
         Assert.StartsWith("[Warning] ", lines[0]);
         Assert.Equal(lines[0].Substring("[Warning] ".Length), lines[1]);
+
+        // A preference set after that is not stored over the file that could not be read.
+        Start()["size"] = 3;
+        Runtime.Shutdown();
+        Assert.Equal("no preferences", File.ReadAllText(Path.Combine(home, "Plux.NET", "Preferences.dat")));
+        // Only a reset clears it.
+        Program.Run(home, "preferences reset");
+        Assert.Equal("Preferences are empty\n", Program.Run(home, "preferences"));
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -25,7 +26,25 @@ public class FilePersistor : IPersistor {
 		if(File.Length == 0)
 			return default(T);
 		File.Position = 0;
-		return (T)new BinaryFormatter().Deserialize(File);
+		return (T)new BinaryFormatter { Binder = new PlainDataBinder() }.Deserialize(File);
+	}
+
+	// Reads back only the plain data that preferences hold: numbers, strings, dates, arrays and the dictionary itself.
+	class PlainDataBinder : SerializationBinder {
+		public override Type BindToType(string assemblyName, string typeName) {
+			Type type = Type.GetType(typeName + ", " + assemblyName, true);
+			if(!IsPlainData(type))
+				throw new SerializationException("Preferences may not hold " + type.FullName);
+			return type;
+		}
+
+		static bool IsPlainData(Type type) {
+			if(type.IsArray)
+				return IsPlainData(type.GetElementType());
+			return type.IsPrimitive || type == typeof(string) || type == typeof(object) || type == typeof(decimal) || type == typeof(DateTime)
+				|| type == typeof(Dictionary<string, object>) || type == typeof(KeyValuePair<string, object>)
+				|| type.Assembly == typeof(object).Assembly && typeof(IEqualityComparer<string>).IsAssignableFrom(type);
+		}
 	}
 
 	public void Save(ISerializable data) {

@@ -45,6 +45,7 @@ public class Preferences : ExtensionBase, IPreferences {
 	public void Clear() {
 		Init();
 		this.data.Clear();
+		this.lastError = null;
 		this.isDirty = true;
 	}
 
@@ -123,7 +124,8 @@ public class Preferences : ExtensionBase, IPreferences {
 
 		IPersistor persistor = args.PlugInfo.GetObject<IPersistor>();
 
-		persistor.Save(this.data);
+		if(this.lastError == null)
+			persistor.Save(this.data);
 
 		persistor.Dispose();
 		

@@ -56,10 +56,10 @@ namespace Plux.Framework {
 			StringBuilder sb = new StringBuilder();
 			foreach(KeyValuePair<string, object> entry in this.Preferences) {
 				string s;
-				if(entry.Value.GetType().IsArray) {
+				if(entry.Value is Array) {
 					var sbInner = new StringBuilder();
 					sbInner.Append('{');
-					var objs = (object[])entry.Value;
+					var objs = (Array)entry.Value;
 					int argCtr = 0;
 					foreach(object o in objs) {
 						argCtr++;
@@ -74,7 +74,7 @@ namespace Plux.Framework {
 					s = sbInner.ToString();
 				}
 				else
-					s = entry.Value.ToString();
+					s = Convert.ToString(entry.Value);
 				sb.AppendFormat("{0}:key={1}, value={2}{3}", ++pos, entry.Key, s, Environment.NewLine);
 			}
 			if(this.Preferences.LastError != null)
@@ -87,7 +87,7 @@ namespace Plux.Framework {
 		}
 
 		string Remove(string[] command) {
-			if(this.Preferences.Remove(command[2]))
+			if(command.Length > 2 && this.Preferences.Remove(command[2]))
 				return "Preferences removed";
 			return "Preference not found";
 		}
