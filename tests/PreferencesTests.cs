@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using Plux;
 using Xunit;
 
@@ -39,6 +41,10 @@ public class PreferencesTests
         Assert.Equal(3, preferences["size"]);
         Assert.False(preferences.Remove("color"));
         Runtime.Shutdown();
+
+        // A value that the store can't read back is not stored, and what was stored stays.
+        Start()["names"] = new List<string> { "a" };
+        Assert.Throws<SerializationException>(() => Runtime.Shutdown());
 
         preferences = Start();
         Assert.Equal(3, preferences["size"]);

@@ -29,10 +29,17 @@ public class FilePersistor : IPersistor {
 		return (T)new BinaryFormatter { Binder = new PlainDataBinder() }.Deserialize(File);
 	}
 
-	// Reads back only the plain data that preferences hold: numbers, strings, dates, arrays and the dictionary itself.
+	// Writes and reads back only the plain data that preferences hold: numbers, strings, dates, arrays and the dictionary itself.
 	class PlainDataBinder : SerializationBinder {
 		public override Type BindToType(string assemblyName, string typeName) {
-			Type type = Type.GetType(typeName + ", " + assemblyName, true);
+			return PlainData(Type.GetType(typeName + ", " + assemblyName, true));
+		}
+
+		public override void BindToName(Type serializedType, out string assemblyName, out string typeName) {
+			base.BindToName(PlainData(serializedType), out assemblyName, out typeName);
+		}
+
+		static Type PlainData(Type type) {
 			if(!IsPlainData(type))
 				throw new SerializationException("Preferences may not hold " + type.FullName);
 			return type;
@@ -48,8 +55,10 @@ public class FilePersistor : IPersistor {
 	}
 
 	public void Save(ISerializable data) {
+		MemoryStream bytes = new MemoryStream();
+		new BinaryFormatter { Binder = new PlainDataBinder() }.Serialize(bytes, data);
 		File.SetLength(0);
-		new BinaryFormatter().Serialize(File, data);
+		bytes.WriteTo(File);
 		File.Flush();
 	}
 
