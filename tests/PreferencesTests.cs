@@ -63,11 +63,11 @@ public class PreferencesTests
         preferences["none"] = null;
         Runtime.Shutdown();
 
-        string rest = "key=names, value={\"a\",1}\n3:key=counts, value={1,2}\n4:key=none, value=\n";
-        string list = "1:key=size, value=3\n2:" + rest;
+        string list = "1:key=size, value=3\n2:key=names, value={\"a\",1}\n3:key=counts, value={1,2}\n4:key=none, value=\n";
         Assert.Equal(list + list + "Preferences removed\nPreference not found\nPreference not found\n",
             Program.Run(home, "preferences", "preferences list", "preferences remove size", "preferences remove size", "preferences remove"));
-        Assert.Equal("1:" + rest.Replace("\n3:", "\n2:").Replace("\n4:", "\n3:") + "All preferences cleared\n", Program.Run(home, "preferences", "preferences reset"));
+        Assert.Equal("1:key=names, value={\"a\",1}\n2:key=counts, value={1,2}\n3:key=none, value=\nAll preferences cleared\n",
+            Program.Run(home, "preferences", "preferences reset"));
         Assert.Equal("Preferences are empty\n", Program.Run(home, "preferences"));
     }
 

@@ -10,6 +10,7 @@ using Plux;
 [Extension("FilePersistor")]
 public class FilePersistor : IPersistor {
 	FileStream file = null;
+	readonly BinaryFormatter formatter = new BinaryFormatter { Binder = new PlainDataBinder() };
 
 	FileStream File {
 		get {
@@ -26,7 +27,7 @@ public class FilePersistor : IPersistor {
 		if(File.Length == 0)
 			return default(T);
 		File.Position = 0;
-		return (T)new BinaryFormatter { Binder = new PlainDataBinder() }.Deserialize(File);
+		return (T)this.formatter.Deserialize(File);
 	}
 
 	// Writes and reads back only the plain data that preferences hold: numbers, strings, dates, arrays and the dictionary itself.
@@ -56,7 +57,7 @@ public class FilePersistor : IPersistor {
 
 	public void Save(ISerializable data) {
 		MemoryStream bytes = new MemoryStream();
-		new BinaryFormatter { Binder = new PlainDataBinder() }.Serialize(bytes, data);
+		this.formatter.Serialize(bytes, data);
 		File.SetLength(0);
 		bytes.WriteTo(File);
 		File.Flush();
