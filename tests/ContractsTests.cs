@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Plux;
 using Xunit;
 
-// The contract library 002 as a caller uses it, through the example's extensions.
+// The Plux contract library as a caller uses it, through the example's extensions.
 public class ContractsTests
 {
     [Fact]

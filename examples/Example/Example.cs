@@ -1,4 +1,4 @@
-// An example for callers of the contract libraries 002 (Plux) and 001 (MenuButton.Contracts): the runtime composes a
+// An example for callers of the contract libraries Plux and MenuButton.Contracts: the runtime composes a
 // document into a view, DataGridViewSupport picks a grid's columns, and an extension adds its items to MenuButton's menu.
 using System;
 using System.Collections.Generic;
