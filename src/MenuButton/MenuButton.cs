@@ -13,7 +13,7 @@ Slot("MenuButton.Extension", OnPlugged = "OnItemPlugged", OnUnplugged = "OnItemU
 public partial class MenuButton : Form, IStartup
 {
 	ToolStripMenuItem checkedVerbosityMenuItem;
-	private Point mousePosition;
+	private Point dragOffset;
 	bool isContextClosed;
 	private const double initialOpacity = 0.5;
 	private const double activeOpacity= 0.8;
@@ -89,8 +89,8 @@ public partial class MenuButton : Form, IStartup
 	{
 		IMenuButtonExtension mbe = args.Extension as IMenuButtonExtension;
 
-		foreach (ToolStripItem normal_item in mbe.ToolStripItems)
-			contextMenuStrip.Items.Remove(normal_item);
+		foreach (ToolStripItem item in mbe.ToolStripItems)
+			contextMenuStrip.Items.Remove(item);
 	}
 
 	private void SetInitialState()
@@ -122,7 +122,7 @@ public partial class MenuButton : Form, IStartup
 
 	private void iconPB_MouseDown(object sender, MouseEventArgs e)
 	{
-		mousePosition = new Point(-e.X, -e.Y);
+		dragOffset = new Point(-e.X, -e.Y);
 
 		if(e.Button == MouseButtons.Left)
 			if (isContextClosed)
@@ -171,23 +171,23 @@ public partial class MenuButton : Form, IStartup
 		if (e.Button == MouseButtons.Right)
 		{
 			Opacity = dragOpacity;
-			Point mouse_position = MousePosition;
+			Point location = MousePosition;
 
-			mouse_position.Offset(mousePosition.X, mousePosition.Y);
-			Location = mouse_position;			
+			location.Offset(dragOffset.X, dragOffset.Y);
+			Location = location;			
 		}
 	}
 
 	private void quietToolStripMenuItem_Click(object sender, EventArgs e)
 	{
-		Runtime.VerbosityLevel = VerbosityLevel.Quiet; ;
+		Runtime.VerbosityLevel = VerbosityLevel.Quiet;
 		checkedVerbosityMenuItem.Checked = false;
 		checkedVerbosityMenuItem = quietToolStripMenuItem;
 	}
 
 	private void minimalToolStripMenuItem_Click(object sender, EventArgs e)
 	{
-		Runtime.VerbosityLevel = VerbosityLevel.Minimal; ;
+		Runtime.VerbosityLevel = VerbosityLevel.Minimal;
 
 		checkedVerbosityMenuItem.Checked = false;
 		checkedVerbosityMenuItem = minimalToolStripMenuItem;
