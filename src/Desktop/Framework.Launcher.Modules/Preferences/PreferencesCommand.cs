@@ -37,8 +37,7 @@ namespace Plux.Framework {
 			if(command.Length < 2)
 				return List();
 
-			string c = command[1];
-			switch(c) {
+			switch(command[1]) {
 				case "list": return List();
 				case "remove": return Remove(command);
 				case "reset": return Clear();

@@ -18,7 +18,7 @@ namespace Plux.Framework {
 			this.commands.Add(new StorageCommand());
 		}
 
-		#region ICommands Members
+		#region IConsoleCommands Members
 
 		public IEnumerable<ICommand> Commands {
 			get { return this.commands; }

@@ -64,7 +64,7 @@ namespace Plux.Framework {
 				desc = command[1];
 			else {
 				desc = command[1];
-				replaceExisting = ("ignoreExisting".Equals(command[2])) ? true : false;
+				replaceExisting = "ignoreExisting".Equals(command[2]);
 			}
 
 			try {
